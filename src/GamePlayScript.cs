@@ -533,7 +533,7 @@ public class GamePlayScript : MonoBehaviour {
 	
 	
 	void Update () {
-		if(gameOverDialog.isShown && !isGameOver && Input.GetKeyDown(KeyCode.Escape))
+		if(!gameOverDialog.isShown && !isGameOver && Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainMenu_Button_Pause_OnClick();
 		}

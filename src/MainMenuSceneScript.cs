@@ -259,6 +259,10 @@ public class MainMenuSceneScript : MonoBehaviour {
 								GUI.enabled = false;
 						}
 
+						if (rateusDialog != null && rateusDialog.isShown) {
+								GUI.enabled = true;
+								rateusDialog.OnGUI ();
+						}
 			
 						}
 		
