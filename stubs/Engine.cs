@@ -23,6 +23,7 @@ namespace UnityEngine {
 
 		/// <summary>Drops the scene's objects and has the host build scene <paramref name="level"/>.</summary>
 		public static void Load (int level) {
+			pendingLevel = -1;
 			objects.Clear ();
 			started.Clear ();
 			touching.Clear ();
@@ -59,11 +60,8 @@ namespace UnityEngine {
 			Input.clicked = false;
 			Input.key = KeyCode.None;
 			Time.frames++;
-			if (pendingLevel >= 0) {
-				int level = pendingLevel;
-				pendingLevel = -1;
-				Load (level);
-			}
+			if (pendingLevel >= 0)
+				Load (pendingLevel);
 		}
 
 		static void Each (string method) {
