@@ -167,7 +167,7 @@ namespace UnityEngine {
 		public float volume = 1;
 		public bool loop, playOnAwake, isPlaying;
 		public AudioRolloffMode rolloffMode;
-		public AudioClip oneShot;
+		internal AudioClip oneShot;
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
 		public void PlayOneShot (AudioClip clip) { oneShot = clip; }
