@@ -21,6 +21,9 @@ namespace UnityEngine {
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
+		public static IEnumerable<GameObject> Active () { return objects.Where (o => o.activeInHierarchy); }
+		public static IEnumerable<T> Active<T> () where T : Component { return Active ().SelectMany (o => o.GetComponents<T> ()); }
+
 		/// <summary>Drops the scene's objects and has the host build scene <paramref name="level"/>.</summary>
 		public static void Load (int level) {
 			pendingLevel = -1;
@@ -65,7 +68,7 @@ namespace UnityEngine {
 		}
 
 		static void Each (string method) {
-			foreach (MonoBehaviour b in objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ().ToList ()) {
 				if (!b.gameObject.activeInHierarchy) continue;
 				if (started.Add (b)) Call (b, "Start", null);
 				if (method == "OnGUI") GUI.enabled = true;
@@ -80,7 +83,7 @@ namespace UnityEngine {
 		}
 
 		static void Triggers () {
-			List<Collider> colliders = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<Collider> ()).ToList ();
+			List<Collider> colliders = Active<Collider> ().ToList ();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
@@ -158,7 +161,7 @@ namespace UnityEngine {
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) {
 			hitInfo = new RaycastHit ();
 			direction = direction * (1 / (float)Math.Sqrt (Vector3.Dot (direction, direction)));
-			foreach (Collider c in Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<Collider> ())) {
+			foreach (Collider c in Engine.Active<Collider> ()) {
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				for (int i = 0; i < 3; i++) {
 					float half = Math.Abs (c.transform.localScale [i]) / 2, low = c.transform.position [i] - half - origin [i], high = low + 2 * half;

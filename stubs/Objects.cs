@@ -36,10 +36,9 @@ namespace UnityEngine {
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive (bool value) { activeSelf = value; }
 
-		public static GameObject Find (string name) { return Active ().FirstOrDefault (o => o.name == name); }
-		public static GameObject[] FindGameObjectsWithTag (string tag) { return Active ().Where (o => o.tag == tag).ToArray (); }
+		public static GameObject Find (string name) { return Engine.Active ().FirstOrDefault (o => o.name == name); }
+		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.Active ().Where (o => o.tag == tag).ToArray (); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
-		static IEnumerable<GameObject> Active () { return Engine.objects.Where (o => o.activeInHierarchy); }
 
 		public Component AddComponent (Type componentType) {
 			Component c = (Component)Activator.CreateInstance (componentType);
@@ -129,7 +128,7 @@ namespace UnityEngine {
 
 	/// <summary>Looks along its forward axis; one screen pixel is one world unit from the screen centre.</summary>
 	public class Camera : Component {
-		public static Camera[] allCameras { get { return Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<Camera> ()).ToArray (); } }
+		public static Camera[] allCameras { get { return Engine.Active<Camera> ().ToArray (); } }
 		public static Camera main { get { return allCameras.FirstOrDefault (c => c.tag == "MainCamera"); } }
 
 		public Ray ScreenPointToRay (Vector3 position) {
