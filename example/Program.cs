@@ -79,7 +79,7 @@ public static class Program {
 	}
 
 	/// <summary>An object of the scene by name, active or not; an active one first.</summary>
-	static GameObject Find (string name) {
+	public static GameObject Find (string name) {
 		GameObject found = Engine.objects.Where (o => o.name == name).OrderBy (o => !o.activeInHierarchy).FirstOrDefault ();
 		if (found == null) throw new ArgumentException ("no object named " + name);
 		return found;

@@ -40,12 +40,7 @@ namespace UnityEngine {
 		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.Active ().Where (o => o.tag == tag).ToArray (); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
 
-		public Component AddComponent (Type componentType) {
-			Component c = (Component)Activator.CreateInstance (componentType);
-			c.gameObject = this;
-			components.Add (c);
-			return c;
-		}
+		public Component AddComponent (Type componentType) { return Attach ((Component)Activator.CreateInstance (componentType)); }
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
 		public Component AddComponent (string className) {
 			return AddComponent (AppDomain.CurrentDomain.GetAssemblies ().Select (a => a.GetType (className)).First (t => t != null));
@@ -61,6 +56,12 @@ namespace UnityEngine {
 				Console.WriteLine ("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
+		Component Attach (Component c) {
+			c.gameObject = this;
+			components.Add (c);
+			return c;
+		}
+
 		internal GameObject Copy (Transform parent) {
 			GameObject copy = new GameObject (name);
 			copy.tag = tag;
@@ -69,11 +70,8 @@ namespace UnityEngine {
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localScale = transform.localScale;
 			copy.transform.localRotation = transform.localRotation;
-			foreach (Component c in components.Where (c => !(c is Transform))) {
-				Component k = c.Clone ();
-				k.gameObject = copy;
-				copy.components.Add (k);
-			}
+			foreach (Component c in components.Where (c => !(c is Transform)))
+				copy.Attach (c.Clone ());
 			foreach (Transform child in transform.children)
 				child.gameObject.Copy (copy.transform);
 			return copy;

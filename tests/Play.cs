@@ -35,7 +35,7 @@ public abstract class Play {
 		return output.ToString ();
 	}
 
-	protected static GameObject Obj (string name) { return Engine.objects.First (o => o.name == name); }
+	protected static GameObject Obj (string name) { return Program.Find (name); }
 	protected static bool Shown (string name) { return Obj (name).activeInHierarchy; }
 	protected static bool Drawn (string text) { return Engine.Drawn.Any (d => d.Text == text); }
 	protected static string TimerLabel () { return Engine.Drawn.Last (d => d.Kind == "Label" && d.Text.Contains ("/")).Text; }
