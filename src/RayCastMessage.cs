@@ -15,8 +15,8 @@ public class RayCastMessage : MonoBehaviour {
 	void Update () {
 				// Draws a magenta debug line to whatever lies within 20 units ahead. hit is public
 				// so other scripts can read the last result.
-				if (Physics.Raycast (transform.localPosition, transform.TransformDirection (Vector3.forward), out hit, 20)) {
-						Debug.DrawLine (transform.localPosition, hit.point, Color.magenta);
+				if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, 20)) {
+						Debug.DrawLine (transform.position, hit.point, Color.magenta);
 				}
 		}
 }

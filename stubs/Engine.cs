@@ -17,6 +17,8 @@ namespace UnityEngine {
 		public static readonly List<GameObject> destroyed = new List<GameObject> ();
 		public static List<Drawing> Drawn = new List<Drawing> ();
 		public static int pendingLevel = -1;
+		/// <summary>True while a component's constructor runs; the engine loads no assets there.</summary>
+		internal static bool constructing;
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour> ();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
@@ -103,7 +105,7 @@ namespace UnityEngine {
 			return found;
 		}
 
-		static bool Call (Component target, string method, object value) {
+		internal static bool Call (Component target, string method, object value) {
 			Type type = target.GetType ();
 			MethodInfo m;
 			if (!methods.TryGetValue ((type, method), out m)) {
@@ -223,6 +225,7 @@ namespace UnityEngine {
 	/// <summary>Loads from the Resources folder beside the game's assembly; missing gives null.</summary>
 	public static class Resources {
 		public static Object Load (string path, Type systemTypeInstance) {
+			if (Engine.constructing) throw new InvalidOperationException ("Resources.Load may not run in a MonoBehaviour constructor; call it in Awake or Start");
 			string folder = Path.Combine (AppContext.BaseDirectory, "Resources", Path.GetDirectoryName (path));
 			string file = Directory.Exists (folder) ? Directory.GetFiles (folder, Path.GetFileName (path) + ".*").FirstOrDefault () : null;
 			if (file == null) return null;

@@ -40,7 +40,12 @@ namespace UnityEngine {
 		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.Active ().Where (o => o.tag == tag).ToArray (); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
 
-		public Component AddComponent (Type componentType) { return Attach ((Component)Activator.CreateInstance (componentType)); }
+		public Component AddComponent (Type componentType) {
+			Component c;
+			Engine.constructing = true;
+			try { c = (Component)Activator.CreateInstance (componentType); } finally { Engine.constructing = false; }
+			return Attach (c);
+		}
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
 		public Component AddComponent (string className) {
 			return AddComponent (AppDomain.CurrentDomain.GetAssemblies ().Select (a => a.GetType (className)).First (t => t != null));
@@ -59,6 +64,7 @@ namespace UnityEngine {
 		Component Attach (Component c) {
 			c.gameObject = this;
 			components.Add (c);
+			if (c is MonoBehaviour && activeInHierarchy) Engine.Call (c, "Awake", null);
 			return c;
 		}
 

@@ -85,5 +85,12 @@ public class PartsTests : Play {
 		RaycastHit hit = Obj ("raycaster").GetComponent<RayCastMessage> ().hit;
 		Assert.Equal ("wall", hit.collider.name);
 		Assert.Equal (9.5f, hit.point.z, 3);
+		// On a moved car, the ray starts from the script's world position.
+		GameObject car = new GameObject ("car");
+		car.transform.position = new Vector3 (4000, 0, -5);
+		Obj ("raycaster").transform.parent = car.transform;
+		Obj ("raycaster").transform.localPosition = new Vector3 (0, 0, 5);
+		Do ("frames 1");
+		Assert.Equal ("wall", Obj ("raycaster").GetComponent<RayCastMessage> ().hit.collider.name);
 	}
 }
