@@ -82,15 +82,16 @@ public class PartsTests : Play {
 	[Fact]
 	public void RayCastMessage_KeepsTheHitAhead () {
 		Do ("scene 3", "frames 1");
-		RaycastHit hit = Obj ("raycaster").GetComponent<RayCastMessage> ().hit;
+		GameObject raycaster = Obj ("raycaster");
+		RaycastHit hit = raycaster.GetComponent<RayCastMessage> ().hit;
 		Assert.Equal ("wall", hit.collider.name);
 		Assert.Equal (9.5f, hit.point.z, 3);
 		// On a moved car, the ray starts from the script's world position.
 		GameObject car = new GameObject ("car");
 		car.transform.position = new Vector3 (4000, 0, -5);
-		Obj ("raycaster").transform.parent = car.transform;
-		Obj ("raycaster").transform.localPosition = new Vector3 (0, 0, 5);
+		raycaster.transform.parent = car.transform;
+		raycaster.transform.localPosition = new Vector3 (0, 0, 5);
 		Do ("frames 1");
-		Assert.Equal ("wall", Obj ("raycaster").GetComponent<RayCastMessage> ().hit.collider.name);
+		Assert.Equal ("wall", raycaster.GetComponent<RayCastMessage> ().hit.collider.name);
 	}
 }
