@@ -192,7 +192,7 @@ public class GamePlayScript : MonoBehaviour {
 		// Force landscape mode
 		Screen.orientation = ScreenOrientation.Landscape;
 		
-		PlayerPrefs.SetFloat("gametime", (float)2000);
+		PlayerPrefs.SetFloat("gametime", 2000f);
 		
 		
 		
