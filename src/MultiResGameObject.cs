@@ -8,11 +8,9 @@ public class MultiResGameObject : MonoBehaviour {
 		float width=Screen.width;
 		float height=Screen.height;
         float X1 = transform.localScale.x;
-        float Y1 = transform.localScale.y;
         // The reference layout is 800x480. At that aspect X2 equals X1, and at 1280x720 a scale of
         // 1 becomes 0.6 × 1.778 = 1.067.
         float X2 =X1 * 480 / 800*width/height ;
-        float Y2 = Y1* 800 / 480*width/height ;
 		if(MultiresScale){
 			transform.localScale=new Vector3(X2,transform.localScale.y,transform.localScale.z);
 		}

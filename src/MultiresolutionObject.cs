@@ -17,19 +17,11 @@ public class MultiresolutionObject : MonoBehaviour {
 				float width = Screen.width;
 				float height = Screen.height;
 				float X1 = transform.localScale.x;
-				float Y1 = transform.localScale.y;
-				float X11 = X1 * 480 / 800 * height / width;
-				float X12 = X1 * 480 / 800 * width / height;
-				float X21 = X1 * 800 / 480 * width / height;
-				float X22 = X1 * 800 / 480 * height / width;
-				float Y11 = Y1 * 480 / 800 * height / width;
-				float Y12 = Y1 * 480 / 800 * width / height;
-				float Y21 = Y1 * 800 / 480 * width / height;
-				float Y22 = Y1 * 800 / 480 * height / width;
+				float X2 = X1 * 480 / 800 * width / height;
 
-				// Only X12, which is (480/800) × (width/height), is applied. At 960x540 a scale of
+				// The x scale is stretched by (480/800) × (width/height). At 960x540 a scale of
 				// 2 becomes 2 × 0.6 × 1.778 = 2.133.
-				transform.localScale = new Vector3 (X12, transform.localScale.y, transform.localScale.z);
+				transform.localScale = new Vector3 (X2, transform.localScale.y, transform.localScale.z);
 	
 				float x = transform.localPosition.x * 480 / 800 * width / height;
 				transform.localPosition = new Vector3 (x, transform.localPosition.y, transform.localPosition.z);
